@@ -60,7 +60,12 @@ namespace PandoraBox
 
 		private static void CopyReferencedFile(string file)
 		{
-			try { System.IO.File.Copy(file, new System.IO.FileInfo(file).Name, true); } 
+			try
+			{
+				// Mono empties a file copied onto itself, so a file already in the current directory is left alone.
+				if (Path.GetFullPath(file) != Path.GetFullPath(new FileInfo(file).Name))
+					System.IO.File.Copy(file, new System.IO.FileInfo(file).Name, true);
+			}
 			catch {}
 		}
 
