@@ -62,9 +62,10 @@ namespace PandoraBox
 		{
 			try
 			{
+				var name = new FileInfo(file).Name;
 				// Mono empties a file copied onto itself, so a file already in the current directory is left alone.
-				if (Path.GetFullPath(file) != Path.GetFullPath(new FileInfo(file).Name))
-					System.IO.File.Copy(file, new System.IO.FileInfo(file).Name, true);
+				if (Path.GetFullPath(file) != Path.GetFullPath(name))
+					System.IO.File.Copy(file, name, true);
 			}
 			catch {}
 		}
