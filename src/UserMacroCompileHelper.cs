@@ -52,9 +52,9 @@ namespace PandoraBox
 			{
 				throw new UserMacroCompileException(cr.Errors);
 			}
-			// Only the first type returned is created; it must implement IPluginMacro and have a
-			// public parameterless constructor, or this throws.
-			return (IPluginMacro)Activator.CreateInstance(cr.CompiledAssembly.GetTypes()[0]);
+			// The first concrete type that implements IPluginMacro is created, so helper classes may
+			// come before it; it must have a public parameterless constructor, or this throws.
+			return (IPluginMacro)Activator.CreateInstance(Array.Find(cr.CompiledAssembly.GetTypes(), t => !t.IsAbstract && typeof(IPluginMacro).IsAssignableFrom(t)));
 		}
 
 

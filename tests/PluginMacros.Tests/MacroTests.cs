@@ -18,7 +18,7 @@ namespace PandoraBox.Tests
 	{
 		static IPluginMacro Compile(string execute, string head = "")
 		{
-			return UserMacroCompileHelper.Compile(head + "using PandoraBox;\npublic class M : IPluginMacro\n{\n\tpublic string Name { get { return \"M\"; } }\n\tpublic ushort Level { get { return 7; } }\n\tpublic string Execute(string template, PluginMacroArgs args) { " + execute + " }\n}\n");
+			return UserMacroCompileHelper.Compile("using PandoraBox;\n" + head + "public class M : IPluginMacro\n{\n\tpublic string Name { get { return \"M\"; } }\n\tpublic ushort Level { get { return 7; } }\n\tpublic string Execute(string template, PluginMacroArgs args) { " + execute + " }\n}\n");
 		}
 
 		[Fact]
@@ -35,6 +35,9 @@ namespace PandoraBox.Tests
 			Assert.Equal("M", macro.Name);
 			Assert.Equal(7, macro.Level);
 			Assert.Equal("<apple>pear42CATITEM", macro.Execute("<[KEY]>", args));
+
+			// A helper class declared before the macro class is not the one created.
+			Assert.Equal("HI", Compile("return Helper.Up(template);", "static class Helper { public static string Up(string s) { return s.ToUpper(); } }\n").Execute("hi", args));
 		}
 
 		[Fact]
