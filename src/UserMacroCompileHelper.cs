@@ -65,7 +65,7 @@ namespace PandoraBox
 				var name = new FileInfo(file).Name;
 				// Mono empties a file copied onto itself, so a file already in the current directory is left alone.
 				if (Path.GetFullPath(file) != Path.GetFullPath(name))
-					System.IO.File.Copy(file, name, true);
+					File.Copy(file, name, true);
 			}
 			catch {}
 		}
